@@ -21,28 +21,28 @@ namespace FirewallManager
                 INetFwMgr firewallPolicy = (INetFwMgr)Activator.CreateInstance(Type.GetTypeFromProgID("HNetCfg.FwMgr"));
 
                 
-                INetFwOpenPort FirewalPort = (INetFwOpenPort)Activator.CreateInstance(Type.GetTypeFromProgID("HNetCfg.FwOpenPort"));
+                INetFwOpenPort firewallPort = (INetFwOpenPort)Activator.CreateInstance(Type.GetTypeFromProgID("HNetCfg.FwOpenPort"));
 
-                FirewalPort.Name = name;
-                FirewalPort.Port = port;
+                firewallPort.Name = name;
+                firewallPort.Port = port;
                 if (protocol.ToUpper() =="TCP")
                 {
-                    FirewalPort.Protocol = NET_FW_IP_PROTOCOL_.NET_FW_IP_PROTOCOL_TCP;
+                    firewallPort.Protocol = NET_FW_IP_PROTOCOL_.NET_FW_IP_PROTOCOL_TCP;
                 }
                 else
                 {
-                    FirewalPort.Protocol = NET_FW_IP_PROTOCOL_.NET_FW_IP_PROTOCOL_UDP;
+                    firewallPort.Protocol = NET_FW_IP_PROTOCOL_.NET_FW_IP_PROTOCOL_UDP;
                 }
                 
-                FirewalPort.Scope = NET_FW_SCOPE_.NET_FW_SCOPE_ALL;
-                FirewalPort.Enabled = true;
+                firewallPort.Scope = NET_FW_SCOPE_.NET_FW_SCOPE_ALL;
+                firewallPort.Enabled = true;
 
                 bool exist = false;
 
                 foreach (INetFwOpenPort fPort in firewallPolicy.LocalPolicy.CurrentProfile.GloballyOpenPorts)
                 {
                     Console.WriteLine(fPort.Name);
-                    if (FirewalPort == fPort)
+                    if (firewallPort == fPort)
                     {
                         exist = true;
                         break;
@@ -51,7 +51,7 @@ namespace FirewallManager
 
                 if (!exist)
                 {
-                    firewallPolicy.LocalPolicy.CurrentProfile.GloballyOpenPorts.Add(FirewalPort);
+                    firewallPolicy.LocalPolicy.CurrentProfile.GloballyOpenPorts.Add(firewallPort);
                 }
 
                 return true;
@@ -104,14 +104,14 @@ namespace FirewallManager
             {
                 INetFwMgr firewallPolicy = (INetFwMgr)Activator.CreateInstance(Type.GetTypeFromProgID("HNetCfg.FwMgr"));
              
-                INetFwAuthorizedApplication Firewalapplication =
+                INetFwAuthorizedApplication firewallApplication =
                     (INetFwAuthorizedApplication)Activator.CreateInstance(Type.GetTypeFromProgID("HNetCfg.FwAuthorizedApplication"));
 
-                Firewalapplication.Name = name;
-                Firewalapplication.ProcessImageFileName = executablePath;
-                Firewalapplication.Enabled = true;
+                firewallApplication.Name = name;
+                firewallApplication.ProcessImageFileName = executablePath;
+                firewallApplication.Enabled = true;
                 
-                firewallPolicy.LocalPolicy.CurrentProfile.AuthorizedApplications.Add(Firewalapplication);
+                firewallPolicy.LocalPolicy.CurrentProfile.AuthorizedApplications.Add(firewallApplication);
 
                 
                 bool exist = false;
@@ -119,7 +119,7 @@ namespace FirewallManager
                 
                 foreach (INetFwAuthorizedApplication fwApp in firewallPolicy.LocalPolicy.CurrentProfile.AuthorizedApplications)
                 {
-                    if (Firewalapplication == fwApp)
+                    if (firewallApplication == fwApp)
                     {
                         exist = true;
                         break;
@@ -128,7 +128,7 @@ namespace FirewallManager
 
                 if (!exist)
                 {
-                    firewallPolicy.LocalPolicy.CurrentProfile.AuthorizedApplications.Add(Firewalapplication);
+                    firewallPolicy.LocalPolicy.CurrentProfile.AuthorizedApplications.Add(firewallApplication);
                 }
 
                 return true;
