@@ -56,7 +56,7 @@ namespace FirewallManager
 
                 return true;
             }
-            catch (Exception exc)
+            catch (Exception)
             {
                 return false;
             }
@@ -86,7 +86,7 @@ namespace FirewallManager
                 }
                 return true;
             }
-            catch (Exception exc)
+            catch (Exception)
             {   
                 return false;
             }
@@ -133,7 +133,7 @@ namespace FirewallManager
 
                 return true;
             }
-            catch (Exception exc)
+            catch (Exception)
             {
                 return false;
             }
@@ -155,7 +155,7 @@ namespace FirewallManager
 
                 return true;
             }
-            catch (Exception exc)
+            catch (Exception)
             {
                 
                 return false;
